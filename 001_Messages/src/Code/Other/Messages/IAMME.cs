@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace SyobonAction_Online.Messages
+{
+    public class IAMME
+    {
+        public const MessageTypeClient message = MessageTypeClient.IAMME;
+
+        public ushort clientVersion;
+
+        public string Name { get; set; }
+        public string Id { get; set; }
+        public IAMME(byte[] message)
+        {
+            message = message.Skip(5).ToArray();
+            var name = message.Skip(1).Take(message.First()).ToArray();
+            Name = Encoding.UTF8.GetString(name, 0, name.Length);
+            var id = message.Skip(2 + message.First()).Take(message.Skip(1 + message.First()).First()).ToArray();
+            Id = Encoding.UTF8.GetString(id, 0, id.Length);
+        }
+
+        public IAMME()
+        {
+
+        }
+
+        public byte[] toBytes()
+        {
+
+            List<byte> bytes = new List<byte>();
+            byte[] clientVersionBytes = BitConverter.GetBytes(clientVersion);
+            bytes.AddRange(clientVersionBytes);
+            byte[] ServerVersionBytes = BitConverter.GetBytes((ushort)1);
+            bytes.AddRange(ServerVersionBytes);
+            bytes.Add((byte)MessageTypeClient.IAMME);
+            var NameTruncated = MessageUtils.Truncate(Name, 255);
+            var IdTruncated = MessageUtils.Truncate(Id, 255);
+            byte[] s = Encoding.UTF8.GetBytes(NameTruncated);
+            byte[] s2 = Encoding.UTF8.GetBytes(IdTruncated);
+            bytes.Add((byte)s.Length);
+            bytes.AddRange(s);
+            bytes.Add((byte)s2.Length);
+            bytes.AddRange(s2);
+            return bytes.ToArray();
+        }
+    }
+}
