@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net.Sockets;
-using SyobonAction_Online.General_Classes_and_Structs;
 using SyobonAction_Online.Messages;
 
 namespace SyobonAction_Online.Shared
