@@ -24,12 +24,12 @@ namespace SyobonAction_Online
         DnsEndPoint ipep = new DnsEndPoint("game-server.example",9050);
         Socket _socket;
 
-        public AndroidUDPHandler()
+        public AndroidUDPHandler(string host = "game-server.example")
         {
             try
             {
-                client = new UdpClient("game-server.example", 9050);
-                client.Connect("game-server.example", 9050);
+                client = new UdpClient(host, 9050);
+                client.Connect(host, 9050);
                 lastConnectionAttempt = DateTime.Now;
             }
             catch (Exception) { }
