@@ -42,5 +42,14 @@ namespace SyobonAction_Online.Tests
             }
             Assert.Equal(answer, Assert.Single(udp.ServerMessages));
         }
+
+        [Fact]
+        public void UDPClient_WithAHostThatDoesNotResolve_SendsAndUpdatesWithoutCrashing()
+        {
+            IUDPClient udp = new AndroidUDPHandler("no-such-host.invalid");
+            udp.SendMessage(new IAMHERE { sta = 1 }.toBytes());
+            udp.UpdateMessages();
+            Assert.Empty(udp.ServerMessages);
+        }
     }
 }

@@ -37,12 +37,12 @@ namespace SyobonAction_Online
 
         public void SendMessage(byte[] Message)
         {
-            client.Send(Message,Message.Length);
+            client?.Send(Message,Message.Length);
         }
 
         public void UpdateMessages()
         {
-            while (client.Available > 0)
+            while (client != null && client.Available > 0)
             {
                 var endpoint = new IPEndPoint(IPAddress.Any, 9050);
                 var data = client.Receive(ref endpoint);
