@@ -33,7 +33,7 @@ namespace SyobonAction_Online.Messages
             List<byte> bytes = new List<byte>();
             byte[] clientVersionBytes = BitConverter.GetBytes(clientVersion);
             bytes.AddRange(clientVersionBytes);
-            byte[] ServerVersionBytes = BitConverter.GetBytes((ushort)1);
+            byte[] ServerVersionBytes = BitConverter.GetBytes(SAGLOBALS.ServerCompatibility);
             bytes.AddRange(ServerVersionBytes);
             bytes.Add((byte)MessageTypeClient.IAMME);
             var NameTruncated = MessageUtils.Truncate(Name, 255);
