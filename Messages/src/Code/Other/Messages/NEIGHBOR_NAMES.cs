@@ -43,7 +43,7 @@ namespace SyobonAction_Online.Messages
         public byte[] toBytes()
         {
             List<byte> bytes = new List<byte>();
-            byte[] lengthBytes = BitConverter.GetBytes((int)Neighbors.Count);
+            byte[] lengthBytes = BitConverter.GetBytes(Neighbors.Count);
             bytes.AddRange(lengthBytes);
             foreach (Neighbor neighbor in Neighbors)
             {

@@ -28,11 +28,11 @@ namespace SyobonAction_Online.Messages
         public byte[] toBytes()
         {
             List<byte> bytes = new List<byte>();
-            byte[] TotalOnlineBytes = BitConverter.GetBytes((int)TotalOnline);
+            byte[] TotalOnlineBytes = BitConverter.GetBytes(TotalOnline);
             bytes.AddRange(TotalOnlineBytes);
-            byte[] UserCountBytes = BitConverter.GetBytes((int)TotalNearMe);
+            byte[] UserCountBytes = BitConverter.GetBytes(TotalNearMe);
             bytes.AddRange(UserCountBytes);
-            byte[] IdListBytes = BitConverter.GetBytes((int)FriendsNearMe);
+            byte[] IdListBytes = BitConverter.GetBytes(FriendsNearMe);
             bytes.AddRange(IdListBytes);
             return bytes.ToArray();
         }
