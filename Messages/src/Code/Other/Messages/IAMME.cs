@@ -38,12 +38,12 @@ namespace SyobonAction_Online.Messages
             bytes.Add((byte)MessageTypeClient.IAMME);
             var NameTruncated = MessageUtils.Truncate(Name, 255);
             var IdTruncated = MessageUtils.Truncate(Id, 255);
-            byte[] s = Encoding.UTF8.GetBytes(NameTruncated);
-            byte[] s2 = Encoding.UTF8.GetBytes(IdTruncated);
-            bytes.Add((byte)s.Length);
-            bytes.AddRange(s);
-            bytes.Add((byte)s2.Length);
-            bytes.AddRange(s2);
+            byte[] nameBytes = Encoding.UTF8.GetBytes(NameTruncated);
+            byte[] idBytes = Encoding.UTF8.GetBytes(IdTruncated);
+            bytes.Add((byte)nameBytes.Length);
+            bytes.AddRange(nameBytes);
+            bytes.Add((byte)idBytes.Length);
+            bytes.AddRange(idBytes);
             return bytes.ToArray();
         }
     }

@@ -50,10 +50,10 @@ namespace SyobonAction_Online.Messages
                 bytes.Add(neighbor.r);
                 bytes.Add(neighbor.g);
                 bytes.Add(neighbor.b);
-                var LevelTruncated = MessageUtils.Truncate(neighbor.DisplayName, 255);
-                byte[] s = Encoding.UTF8.GetBytes(LevelTruncated);
-                bytes.Add((byte)s.Length);
-                bytes.AddRange(s);
+                var DisplayNameTruncated = MessageUtils.Truncate(neighbor.DisplayName, 255);
+                byte[] displayNameBytes = Encoding.UTF8.GetBytes(DisplayNameTruncated);
+                bytes.Add((byte)displayNameBytes.Length);
+                bytes.AddRange(displayNameBytes);
             }
             return bytes.ToArray();
         }

@@ -30,10 +30,10 @@ namespace SyobonAction_Online.Messages
             List<byte> bytes = new List<byte>();
             byte[] TotalOnlineBytes = BitConverter.GetBytes(TotalOnline);
             bytes.AddRange(TotalOnlineBytes);
-            byte[] UserCountBytes = BitConverter.GetBytes(TotalNearMe);
-            bytes.AddRange(UserCountBytes);
-            byte[] IdListBytes = BitConverter.GetBytes(FriendsNearMe);
-            bytes.AddRange(IdListBytes);
+            byte[] TotalNearMeBytes = BitConverter.GetBytes(TotalNearMe);
+            bytes.AddRange(TotalNearMeBytes);
+            byte[] FriendsNearMeBytes = BitConverter.GetBytes(FriendsNearMe);
+            bytes.AddRange(FriendsNearMeBytes);
             return bytes.ToArray();
         }
     }
